@@ -1,0 +1,28 @@
+using UnityEngine;
+
+[System.Serializable]
+public class scroll_s : MonoBehaviour 
+{
+
+float q=0;
+
+
+void Start () {
+  
+
+
+
+}
+
+
+
+void Update () {
+       // The offset grows by 0.0002 each frame, so scroll speed follows frame rate.
+       q=q+0.0002f;
+        renderer.material.mainTextureOffset = new Vector2(q, 0);
+
+
+}
+
+void Main() {}
+}
