@@ -672,23 +672,21 @@ if(for_del_step>=3)
           my_camera.transform.rotation = Quaternion.Slerp(my_camera.transform.rotation, Quaternion.Euler(0,2.5f, 0), 0.05f);           
 
 
-        if(i2<16)
+        if(i2<17)
         {
-         i++;
-         if(i>5)
-         {
-           i=0;
-           if(i2<16)
-           i2++;
-         }
-
-            
-            // i2 can reach 16 here, so this reads all_blocks up to index 16 of 18.
+            // The cell is marked before the cursor moves on, so the sweep takes (0,0) and all of
+            // row 16, where the column that ended the game has its top block.
             if(all_blocks[i,i2]!=null)
             {
             block_s=all_blocks[i,i2].GetComponent("block_s") as block_s;
             block_s.game_end=1;
             }
+         i++;
+         if(i>5)
+         {
+           i=0;
+           i2++;
+         }
         }
         else
         {
