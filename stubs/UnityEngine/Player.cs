@@ -199,6 +199,7 @@ namespace UnityEngine
         {
             Input.held.Add(key);
             Input.down.Add(key);
+            Input.up.Remove(key);
         }
 
         public static void Release(string key)
