@@ -98,6 +98,11 @@ public static class program
                     Console.WriteLine(drawn);
                 }
 
+                if (GameObject.Find("start") != null)
+                {
+                    board();
+                }
+
                 break;
             case "":
                 break;
@@ -112,6 +117,28 @@ public static class program
         for (int f = 0; f < count && Player.running; f++)
         {
             Player.Frame();
+        }
+    }
+
+    // The game scene's board, rows 16 (top) to 0: '.' for an empty cell, else the block's colour.
+    private static void board()
+    {
+        char[][] rows = new char[17][];
+        for (int y = 0; y < 17; y++)
+        {
+            rows[y] = "......".ToCharArray();
+        }
+
+        foreach (GameObject block in GameObject.FindGameObjectsWithTag("all_blocks"))
+        {
+            Vector3 at = block.transform.position;
+            block_s block_s = (block_s) block.GetComponent("block_s");
+            rows[Mathf.RoundToInt(at.y / 0.8f)][Mathf.RoundToInt(at.x / 0.8f)] = (char) ('0' + block_s.index);
+        }
+
+        for (int y = 16; y >= 0; y--)
+        {
+            Console.WriteLine(new string(rows[y]));
         }
     }
 
