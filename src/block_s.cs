@@ -5,8 +5,9 @@ using UnityScript.Lang;
 /// <summary>
 /// One coloured block, tagged "all_blocks". A settled block holds its cell in
 /// start_s.all_blocks and falls one row a frame while the cell under it is empty, busy
-/// (no_active 0) until it rests. A matched block (end) scores one point; a matched or swept
-/// block (game_end) clears its cell and destroys itself.
+/// (no_active 0) until it rests. A block that start_s finds in a match (end) scores a point,
+/// clears its cell and destroys itself; one that the game-over sweep marks (game_end) does the
+/// same without the point.
 /// </summary>
 [Serializable]
 public class block_s : MonoBehaviour
