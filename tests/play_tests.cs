@@ -144,7 +144,11 @@ public class play_tests
         start_s start_s = console.game();
         for (int y = 0; y < 13; y++)
             console.place(start_s, 2, y, 3 + y % 2);
-        console.run("wait 13", "hold down 2");
+        console.run("wait 13");
+        // Three of one colour would clear the landed column; alternate them.
+        foreach (GameObject block in GameObject.FindGameObjectsWithTag("all_blocks"))
+            ((block_s) block.GetComponent("block_s")).index = Mathf.RoundToInt(block.transform.position.y / 0.8f) % 2;
+        console.run("hold down 2");
         Assert.Equal(13, bottom(console.board(), 2));
         Assert.Equal(1, start_s.gameplay);
         console.run("wait 13", "key down");
