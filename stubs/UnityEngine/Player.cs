@@ -75,7 +75,8 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         public static string path = Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "match3", "playerprefs");
+            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData,
+                Environment.SpecialFolderOption.DoNotVerify), "match3", "playerprefs");
 
         public static string GetString(string key)
         {
