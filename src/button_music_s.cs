@@ -95,12 +95,12 @@ public class button_music_s : MonoBehaviour
             this.value = (int) UnityBuiltins.parseFloat(PlayerPrefs.GetString("music"));
         }
 
+        // Needs an AudioSource on this object; the clip is assigned whatever the setting, so a
+        // later toggle to on plays mus1.
+        this.audio.clip = this.mus1;
         // Playback starts only when the stored value is 1, so a saved "0" stays silent.
         if (UnityBuiltins.parseFloat(PlayerPrefs.GetString("music")) == 1f)
         {
-            // Needs an AudioSource on this object; the clip is assigned only here, so later Play
-            // calls reuse mus1.
-            this.audio.clip = this.mus1;
             this.audio.Play();
         }
     }

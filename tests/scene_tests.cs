@@ -44,6 +44,7 @@ public class menu_scene_tests
         output = console.run("wait 1", "show");
         Assert.DoesNotContain("play button_music_s", output);
         Assert.Contains("button_music_s.image_off", output);
+        Assert.Contains("play button_music_s.mus1", console.run("click 400 1800"));
     }
 
     [Fact]
