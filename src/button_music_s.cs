@@ -158,8 +158,9 @@ public class button_music_s : MonoBehaviour
                     if (Input.mousePosition.x < this.x + this.width)
                     {
                         this.scale = 1.1f;
-                        // Fires on the click frame only; each click toggles once.
-                        if (Input.GetMouseButtonDown(0))
+                        // Fires on the click frame only; each click toggles once. A touch also
+                        // simulates a click, and the touch loop above has handled it.
+                        if (Input.GetMouseButtonDown(0) && Input.touchCount == 0)
                         {
                             this.scale = 1.1f;
                             if (this.value == 0)

@@ -45,6 +45,9 @@ public class menu_scene_tests
         Assert.DoesNotContain("play button_music_s", output);
         Assert.Contains("button_music_s.image_off", output);
         Assert.Contains("play button_music_s.mus1", console.run("click 400 1800"));
+        // A tap is a touch and a simulated click in one frame: it toggles once.
+        console.run("wait 10", "touch 400 1800");
+        Assert.Equal("0", PlayerPrefs.GetString("music"));
     }
 
     [Fact]

@@ -193,8 +193,12 @@ namespace UnityEngine
             Input.click = true;
         }
 
-        public static void Touch(float x, float y) =>
+        // As on a device, where the engine simulates the mouse with touches by default.
+        public static void Touch(float x, float y)
+        {
             Input.touches.Add(new Touch { position = new Vector2(x, Screen.height - y), phase = TouchPhase.Began });
+            Click(x, y);
+        }
 
         public static void Press(string key)
         {
