@@ -66,9 +66,9 @@ void OnGUI(){
 
 
 /// <summary>
-/// Main is not a Unity message, so it is not called by the engine as a callback.
+/// Caps the frame rate at 30 when the object loads.
 /// </summary>
-void Main() {Application.targetFrameRate = 30;}
+void Awake() {Application.targetFrameRate = 30;}
 
 
 }
