@@ -25,7 +25,7 @@ public class back_image_s : MonoBehaviour
     public virtual void OnGUI()
     {
         // Fills the full screen without keeping the texture's aspect ratio.
-        GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) Screen.width, (float) Screen.height),
+        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height),
             this.back_image);
     }
 

@@ -51,12 +51,12 @@ public class button_exit_s : MonoBehaviour
 
     public virtual void Start()
     {
-        this.width = (float) Screen.width / 8f;
-        this.height = (float) Screen.height / 6.5f;
+        this.width = Screen.width / 8f;
+        this.height = Screen.height / 6.5f;
         // Offset one button width right of centre, e.g. width 135 on 1080 gives x = 540 − 67.5 +
         // 135 = 607.5.
-        this.x = (float) Screen.width / 2f - this.width / 2f + this.width;
-        this.y = (float) Screen.height - this.height;
+        this.x = Screen.width / 2f - this.width / 2f + this.width;
+        this.y = Screen.height - this.height;
         this.mask_width = this.width;
         this.mask_height = this.height;
         this.mask_x = this.x;
@@ -77,9 +77,9 @@ public class button_exit_s : MonoBehaviour
     public virtual void Update()
     {
         // Mouse y is flipped against Screen.height to match GUI coordinates.
-        if ((float) Screen.height - Input.mousePosition.y > this.y)
+        if (Screen.height - Input.mousePosition.y > this.y)
         {
-            if ((float) Screen.height - Input.mousePosition.y < this.y + this.height)
+            if (Screen.height - Input.mousePosition.y < this.y + this.height)
             {
                 if (Input.mousePosition.x > this.x)
                 {

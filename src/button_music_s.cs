@@ -59,12 +59,12 @@ public class button_music_s : MonoBehaviour
 
     public virtual void Start()
     {
-        this.width = (float) Screen.width / 8f;
-        this.height = (float) Screen.height / 6.5f;
+        this.width = Screen.width / 8f;
+        this.height = Screen.height / 6.5f;
         // Mirrors the exit button one width left of centre, e.g. 540 − 67.5 − 135 = 337.5 for a
         // 1080 screen.
-        this.x = (float) Screen.width / 2f - this.width / 2f - this.width;
-        this.y = (float) Screen.height - this.height;
+        this.x = Screen.width / 2f - this.width / 2f - this.width;
+        this.y = Screen.height - this.height;
         this.mask_width = this.width;
         this.mask_height = this.height;
         this.mask_x = this.x;
@@ -118,7 +118,7 @@ public class button_music_s : MonoBehaviour
                 i++)
             {
                 this.touch_x = Input.GetTouch(i).position.x;
-                this.touch_y = (float) Screen.height - Input.GetTouch(i).position.y;
+                this.touch_y = Screen.height - Input.GetTouch(i).position.y;
                 if (!(this.touch_x <= this.mask_x)
                     && !(this.touch_x >= this.mask_x + this.mask_width)
                     && !(this.touch_y <= this.mask_y)
@@ -149,9 +149,9 @@ public class button_music_s : MonoBehaviour
 
         // The mouse check runs after touches and can reset scale to 1 even when a touch set it,
         // since it falls through on a miss.
-        if ((float) Screen.height - Input.mousePosition.y > this.y)
+        if (Screen.height - Input.mousePosition.y > this.y)
         {
-            if ((float) Screen.height - Input.mousePosition.y < this.y + this.height)
+            if (Screen.height - Input.mousePosition.y < this.y + this.height)
             {
                 if (Input.mousePosition.x > this.x)
                 {

@@ -57,12 +57,12 @@ public class button_play_s : MonoBehaviour
 
     public virtual void Start()
     {
-        this.width = (float) Screen.width * 0.15f;
-        this.height = (float) Screen.height * 0.2f;
-        this.x = ((float) Screen.width - this.width) / 2f;
+        this.width = Screen.width * 0.15f;
+        this.height = Screen.height * 0.2f;
+        this.x = (Screen.width - this.width) / 2f;
         // Bottom edge lies 0.3 heights above the screen bottom, e.g. height 384 on 1920 gives y =
         // 1920 − 499 ≈ 1421.
-        this.y = (float) Screen.height - this.height * 1.3f;
+        this.y = Screen.height - this.height * 1.3f;
         this.mask_width = this.width;
         this.mask_height = this.height;
         this.mask_x = this.x;
@@ -82,8 +82,8 @@ public class button_play_s : MonoBehaviour
 
     public virtual void Update()
     {
-        if ((float) Screen.height - Input.mousePosition.y > this.y
-            && (float) Screen.height - Input.mousePosition.y < this.y + this.height
+        if (Screen.height - Input.mousePosition.y > this.y
+            && Screen.height - Input.mousePosition.y < this.y + this.height
             && Input.mousePosition.x > this.x
             && Input.mousePosition.x < this.x + this.width)
         {
@@ -128,13 +128,12 @@ public class button_play_s : MonoBehaviour
         {
             GUI.depth = -10;
             GUI.matrix = Matrix4x4.identity;
-            GUI.DrawTexture(new Rect((float) 0, (float) 0, (float) Screen.width,
-                    (float) Screen.height),
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height),
                 this.loading_back);
             // Text sits at 35% across and 85% down, 40% wide and 5% high.
             GUI.DrawTexture(
-                new Rect((float) Screen.width * 0.35f, (float) Screen.height * 0.85f,
-                    (float) Screen.width * 0.4f, (float) Screen.height * 0.05f),
+                new Rect(Screen.width * 0.35f, Screen.height * 0.85f,
+                    Screen.width * 0.4f, Screen.height * 0.05f),
                 this.loading_text);
         }
     }

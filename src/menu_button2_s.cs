@@ -58,10 +58,10 @@ public class menu_button2_s : MonoBehaviour
     {
         // Size is a fixed fraction of the screen read once in Start, so a later resolution change
         // leaves it stale.
-        this.width = (float) Screen.width / 7f;
-        this.height = (float) Screen.height / 6f;
-        this.x = (float) 0;
-        this.y = (float) 0;
+        this.width = Screen.width / 7f;
+        this.height = Screen.height / 6f;
+        this.x = 0;
+        this.y = 0;
         this.mask_width = this.width;
         this.mask_height = this.height;
         this.mask_x = this.x;
@@ -85,9 +85,9 @@ public class menu_button2_s : MonoBehaviour
     {
         // Mouse y grows upward while GUI y grows downward, so it is flipped against Screen.height
         // before comparing.
-        if ((float) Screen.height - Input.mousePosition.y > this.y)
+        if (Screen.height - Input.mousePosition.y > this.y)
         {
-            if ((float) Screen.height - Input.mousePosition.y < this.y + this.height)
+            if (Screen.height - Input.mousePosition.y < this.y + this.height)
             {
                 if (Input.mousePosition.x > this.x)
                 {

@@ -56,11 +56,11 @@ public class menu_button_s : MonoBehaviour
 
     public virtual void Start()
     {
-        this.width = (float) Screen.width / 4f;
-        this.height = (float) Screen.height / 7f;
-        this.x = (float) 0;
+        this.width = Screen.width / 4f;
+        this.height = Screen.height / 7f;
+        this.x = 0;
         // Anchors the bottom edge to the screen bottom, e.g. height 1920/7 ≈ 274 gives y ≈ 1646.
-        this.y = (float) Screen.height - this.height;
+        this.y = Screen.height - this.height;
         this.mask_width = this.width;
         this.mask_height = this.height;
         this.mask_x = this.x;
@@ -89,7 +89,7 @@ public class menu_button_s : MonoBehaviour
         {
             this.touch_x = Input.GetTouch(i).position.x;
             // Touch y is flipped to GUI coordinates, matching how mask_y is measured.
-            this.touch_y = (float) Screen.height - Input.GetTouch(i).position.y;
+            this.touch_y = Screen.height - Input.GetTouch(i).position.y;
             // Edges are excluded, so a touch exactly on the border does not count.
             if (!(this.touch_x <= this.mask_x)
                 && !(this.touch_x >= this.mask_x + this.mask_width)

@@ -26,7 +26,7 @@ public class music_by_s : MonoBehaviour
     {
         GUI.depth = -1;
         // Rect spans the whole screen; the style decides alignment and font.
-        GUI.Label(new Rect((float) 0, (float) 0, (float) Screen.width, (float) Screen.height),
+        GUI.Label(new Rect(0, 0, Screen.width, Screen.height),
             "Music By \n Sam Porter", this.current_font);
     }
 

@@ -56,11 +56,11 @@ public class rateme_button_s : MonoBehaviour
 
     public virtual void Start()
     {
-        this.width = (float) Screen.width / 4f;
-        this.height = (float) Screen.height / 7f;
+        this.width = Screen.width / 4f;
+        this.height = Screen.height / 7f;
         // Right-aligned: x plus width equals Screen.width.
-        this.x = (float) Screen.width - this.width;
-        this.y = (float) Screen.height - this.height;
+        this.x = Screen.width - this.width;
+        this.y = Screen.height - this.height;
         this.mask_width = this.width;
         this.mask_height = this.height;
         this.mask_x = this.x;
@@ -86,7 +86,7 @@ public class rateme_button_s : MonoBehaviour
             i++)
         {
             this.touch_x = Input.GetTouch(i).position.x;
-            this.touch_y = (float) Screen.height - Input.GetTouch(i).position.y;
+            this.touch_y = Screen.height - Input.GetTouch(i).position.y;
             // Strict bounds on all four sides; every touch is checked, so any finger inside
             // enlarges the button.
             if (!(this.touch_x <= this.mask_x)

@@ -59,10 +59,10 @@ public class right_button_s : MonoBehaviour
 
     public virtual void Start()
     {
-        this.width = (float) Screen.width / 4f;
-        this.height = (float) Screen.height / 8f;
+        this.width = Screen.width / 4f;
+        this.height = Screen.height / 8f;
         this.x = this.width;
-        this.y = (float) Screen.height - this.height;
+        this.y = Screen.height - this.height;
         // Hit area is 20 px larger per axis and, via the branches below, centred by shifting 10 px
         // left and up.
         this.mask_width = this.width + 20f;

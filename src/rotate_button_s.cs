@@ -51,11 +51,11 @@ public class rotate_button_s : MonoBehaviour
 
     public virtual void Start()
     {
-        this.width = (float) Screen.width / 4f;
-        this.height = (float) Screen.height / 8f;
+        this.width = Screen.width / 4f;
+        this.height = Screen.height / 8f;
         // Sits in the fourth quarter of the width, e.g. width 270 on a 1080 screen gives x = 810.
         this.x = this.width * 3f;
-        this.y = (float) Screen.height - this.height;
+        this.y = Screen.height - this.height;
         // Mask grows 40 px per axis and is centred by the 20 px shift below.
         this.mask_width = this.width + 40f;
         this.mask_height = this.height + 40f;

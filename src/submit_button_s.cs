@@ -57,11 +57,11 @@ public class submit_button_s : MonoBehaviour
     public virtual void Start()
     {
         // About 30% of the width and 37% of the height, e.g. 1080/3.3 ≈ 327 wide.
-        this.width = (float) Screen.width / 3.3f;
-        this.height = (float) Screen.height / 2.7f;
+        this.width = Screen.width / 3.3f;
+        this.height = Screen.height / 2.7f;
         // Horizontally centred; the top sits at 35% of the screen height.
-        this.x = ((float) Screen.width - this.width) / 2f;
-        this.y = (float) Screen.height * 0.35f;
+        this.x = (Screen.width - this.width) / 2f;
+        this.y = Screen.height * 0.35f;
         this.mask_width = this.width;
         this.mask_height = this.height;
         this.mask_x = this.x;
@@ -82,9 +82,9 @@ public class submit_button_s : MonoBehaviour
     public virtual void Update()
     {
         // Mouse y is flipped to GUI space, and all four bounds are strict.
-        if ((float) Screen.height - Input.mousePosition.y > this.y)
+        if (Screen.height - Input.mousePosition.y > this.y)
         {
-            if ((float) Screen.height - Input.mousePosition.y < this.y + this.height)
+            if (Screen.height - Input.mousePosition.y < this.y + this.height)
             {
                 if (Input.mousePosition.x > this.x)
                 {

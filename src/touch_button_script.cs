@@ -50,10 +50,10 @@ public class touch_button_script : MonoBehaviour
     public virtual void Start()
     {
         // Zero width and height make the drawn rect empty while the mask below still spans 100 px.
-        this.width = (float) 0;
-        this.height = (float) 0;
-        this.x = (float) 0;
-        this.y = (float) 0;
+        this.width = 0;
+        this.height = 0;
+        this.x = 0;
+        this.y = 0;
         // Mask 100×100 centred on (0,0) by the shift below becomes −50..50, so only the top-left
         // 50×50 screen area reacts.
         this.mask_width = this.width + 100f;
@@ -81,7 +81,7 @@ public class touch_button_script : MonoBehaviour
             i++)
         {
             this.touch_x = Input.GetTouch(i).position.x;
-            this.touch_y = (float) Screen.height - Input.GetTouch(i).position.y;
+            this.touch_y = Screen.height - Input.GetTouch(i).position.y;
             if (!(this.touch_x <= this.mask_x)
                 && !(this.touch_x >= this.mask_x + this.mask_width)
                 && !(this.touch_y <= this.mask_y)
