@@ -70,14 +70,12 @@ public class menu_button2_s : MonoBehaviour
         // if the mask is enlarged.
         if (this.mask_width != this.width)
         {
-            float duration = this.mask_width - this.width;
-            this.mask_x -= duration / 2f;
+            this.mask_x -= (this.mask_width - this.width) / 2f;
         }
 
         if (this.mask_height != this.height)
         {
-            float duration2 = this.mask_height - this.height;
-            this.mask_y -= duration2 / 2f;
+            this.mask_y -= (this.mask_height - this.height) / 2f;
         }
     }
 
