@@ -90,9 +90,9 @@ public class rotate_button_s : MonoBehaviour
             // Rotation is refused while the fall control is pressed.
             if (block != null && this.fall_button_s.press == 0)
             {
-                triple_block_s block_s =
+                triple_block_s triple_block_s =
                     (triple_block_s) block.GetComponent("triple_block_s");
-                block_s.change = 1;
+                triple_block_s.change = 1;
             }
         }
 

@@ -4,7 +4,7 @@ using UnityEngine;
 public class scroll_s : MonoBehaviour 
 {
 
-float q=0;
+float offset=0;
 
 
 void Start () {
@@ -18,8 +18,8 @@ void Start () {
 
 void Update () {
        // The offset grows by 0.0002 each frame, so scroll speed follows frame rate.
-       q=q+0.0002f;
-        renderer.material.mainTextureOffset = new Vector2(q, 0);
+       offset=offset+0.0002f;
+        renderer.material.mainTextureOffset = new Vector2(offset, 0);
 
 
 }

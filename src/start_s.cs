@@ -594,7 +594,7 @@ if(for_del_step>=3)
 
                 GameObject[] arr = GameObject.FindGameObjectsWithTag("all_blocks");
 
-                int my_int=0;      
+                int busy=0;      
             
                  for(i=0;i<arr.Length;i++)   
                  {
@@ -602,12 +602,12 @@ if(for_del_step>=3)
                        block_s=arr[i].GetComponent("block_s") as block_s;
 
                        if(block_s.no_active==0)
-                         my_int=1;   
+                         busy=1;   
                  }  
 
          // A new column is only considered when every tagged block has no_active!=0 and no
          // "triple_block(Clone)" object exists.
-         if(my_int==0 && GameObject.Find("triple_block(Clone)")==null)
+         if(busy==0 && GameObject.Find("triple_block(Clone)")==null)
          {
             verefy=1;
 
